@@ -1,8 +1,6 @@
 using Google.GData.Calendar;
 using Google.GData.Client;
 using Google.GData.Extensions;
-using Google.GData.Extensions.Location;
-using Google.GData.Extensions.MediaRss;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -346,6 +344,7 @@ namespace ZalleVik
             // 
             // dataGridView1
             // 
+            this.dataGridView1.AllowUserToAddRows = false;
             this.dataGridView1.BackgroundColor = System.Drawing.Color.Azure;
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Control;

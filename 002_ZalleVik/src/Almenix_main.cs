@@ -184,11 +184,12 @@ namespace ZalleVik
 
             // メニューストリップ実行・・・・・ファイルメニューをクリックしたも時の処理の実装
             mainMenu.BackColor = System.Drawing.Color.Honeydew;
-            // Only the edit, view and set menus get text and drop-down items below.
+            // Only the file, edit, view and set menus get text and drop-down items below.
             mainMenu.Items.AddRange
                 (
                     new System.Windows.Forms.ToolStripItem[]
                     {
+                        this.file,
                         this.edit,
                         this.view,
                         this.set,
@@ -202,6 +203,15 @@ namespace ZalleVik
                     }
                 );
 
+            file.DropDownItems.AddRange
+                (
+                    new System.Windows.Forms.ToolStripItem[]
+                    {
+                        this.open,
+                        this.newd,
+                        this.close
+                    }
+                );
             edit.DropDownItems.AddRange
                 (
                     new System.Windows.Forms.ToolStripItem[]
@@ -226,6 +236,10 @@ namespace ZalleVik
                     }
                 );
 
+            file.Text = "ファイル(&F)";
+            open.Text = "開く(&O)";
+            newd.Text = "新規作成(&N)";
+            close.Text = "終了(&X)";
             edit.Text = "編集(&E)";
             view.Text = "表示(&V)";
             set.Text = "設定(&S)";

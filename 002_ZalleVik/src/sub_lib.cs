@@ -350,7 +350,7 @@ namespace ZalleVik
         {
             int err = 0;
             int i = 0;
-            int select_line = 0;
+            int select_line = -1;
             string[] rec_org = new string[rmax];
             string tlin = "";
 
@@ -384,9 +384,8 @@ namespace ZalleVik
 
                 sr.Close();
 
-                // 0 stands both for no match and for a match on the first line, so a key found
-                // only on line one is appended again rather than replaced.
-                if (select_line > 0)
+                // -1 stands for no match; a match on the first line (0) is replaced too.
+                if (select_line >= 0)
                 {
                     try
                     {

@@ -1201,9 +1201,10 @@ namespace ZalleVik
                 string strc_from = " (" + youbi + ") ";
                 naiyou += "【日時】" + this.G_ymd + strc_from + this.G_hmfrom + " ～ " + this.G_hmto + "\r\n";     // 日時
 
-                // Assigning Text makes the picker parse G_ymd itself. hm_from expects "hh:mm", so
+                // The date is parsed with the current culture, as the picker's Text setter does on
+                // Windows (Mono's parses only the long date pattern). hm_from expects "hh:mm", so
                 // "09:30" gives hour "09" and minute "30".
-                this.dateTimePicker801.Text = this.G_ymd;
+                this.dateTimePicker801.Value = Convert.ToDateTime(this.G_ymd);
                 string[] hm_from = this.G_hmfrom.Split(':');
                 this.comboBox801.Text = hm_from[0];
                 this.comboBox802.Text = hm_from[1];
@@ -1258,7 +1259,7 @@ namespace ZalleVik
                 string strc_from = " (" + youbi + ") ";
                 naiyou += "【日時】" + this.G_ymd + strc_from + this.G_hmfrom + " ～ " + this.G_hmto + "\r\n";     // 日時
 
-                this.dateTimePicker1101.Text = this.G_ymd;
+                this.dateTimePicker1101.Value = Convert.ToDateTime(this.G_ymd);
                 string[] hm_from = this.G_hmfrom.Split(':');
                 this.comboBox1101.Text = hm_from[0];
                 this.comboBox1102.Text = hm_from[1];

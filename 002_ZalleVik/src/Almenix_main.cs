@@ -656,9 +656,11 @@ namespace ZalleVik
                                 // Grid columns are named by index ("0", "1", ...). The header text
                                 // comes from the file.
                                 dataGridView1.Columns.Add(i_axis, stArray[i]);
+                                dataGridView1.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
                                 // A repeated header name makes DataTable throw
                                 // DuplicateNameException, which stops the load.
                                 dt.Columns.Add(stArray[i]);
+                                if (i < headsu) head[i] = stArray[i];
                             }
                         }
                         //データの格納
@@ -891,8 +893,8 @@ namespace ZalleVik
         /// <summary>
         /// Mode 2 copies the 15 fields of the selected row and passes its grid row index. With
         /// several cells selected, the last cell enumerated decides the row. The index matches the
-        /// line's place among the data lines only while the grid keeps load order, because clicking
-        /// a column header sorts the grid.
+        /// line's place among the data lines, as the grid keeps load order: fnc_Init makes its
+        /// columns not sortable.
         /// </summary>
         private void dtedit_Click(object sender, EventArgs e)
         {

@@ -18,23 +18,10 @@ namespace ZalleVik
         {
             InitializeComponent();
 
-            //項目名と内容
+            //選択行の内容
             for (int i = 0; i < Almenix_main.headsu; i++)
             {
-                label[i] = new System.Windows.Forms.Label();
-                label[i].ForeColor = System.Drawing.Color.ForestGreen;
-                label[i].Location = new System.Drawing.Point(16, 22 + i * 28);
-                label[i].Size = new System.Drawing.Size(110, 18);
-                label[i].Text = Almenix_main.head[i];
-                textBox[i] = new System.Windows.Forms.TextBox();
-                textBox[i].BackColor = System.Drawing.Color.Honeydew;
-                textBox[i].Location = new System.Drawing.Point(130, 18 + i * 28);
-                textBox[i].ReadOnly = true;
-                textBox[i].Size = new System.Drawing.Size(370, 23);
-                textBox[i].TabIndex = i;
-                textBox[i].Text = buff[i];
-                this.Controls.Add(label[i]);
-                this.Controls.Add(textBox[i]);
+                this.textBox[i].Text = buff[i];
             }
         }
 
@@ -52,6 +39,27 @@ namespace ZalleVik
         {
             this.button1 = new System.Windows.Forms.Button();
             this.SuspendLayout();
+            // 
+            // label, textBox
+            // 
+            // Made here, before ResumeLayout, so that the form's auto scaling moves them with the
+            // buttons.
+            for (int i = 0; i < Almenix_main.headsu; i++)
+            {
+                this.label[i] = new System.Windows.Forms.Label();
+                this.label[i].ForeColor = System.Drawing.Color.ForestGreen;
+                this.label[i].Location = new System.Drawing.Point(16, 22 + i * 28);
+                this.label[i].Size = new System.Drawing.Size(110, 18);
+                this.label[i].Text = Almenix_main.head[i];
+                this.textBox[i] = new System.Windows.Forms.TextBox();
+                this.textBox[i].BackColor = System.Drawing.Color.Honeydew;
+                this.textBox[i].Location = new System.Drawing.Point(130, 18 + i * 28);
+                this.textBox[i].ReadOnly = true;
+                this.textBox[i].Size = new System.Drawing.Size(370, 23);
+                this.textBox[i].TabIndex = i;
+                this.Controls.Add(this.label[i]);
+                this.Controls.Add(this.textBox[i]);
+            }
             // 
             // button1
             // 

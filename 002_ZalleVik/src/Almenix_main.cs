@@ -1435,7 +1435,7 @@ namespace ZalleVik
                     // Assigned rather than appended, so arguments from an earlier click do not
                     // carry over. Argument order: fixed first token, address, group code, sender,
                     // subject, letter file.
-                    process1.StartInfo.Arguments = "TOMisPresentedByDORDAZOInc";
+                    process1.StartInfo.Arguments = "YOUR_LAUNCH_AUTH_TOKEN";
 
                     process1.StartInfo.Arguments += " " + fnc_quote(toadr);
                     process1.StartInfo.Arguments += " " + fnc_quote(select_gcode);
@@ -1450,10 +1450,10 @@ namespace ZalleVik
                     process1.StartInfo.Arguments += " " + fnc_quote("【" + select_gname + "からのお知らせ】");
 
 
-                    // Passed unquoted, so this path must not contain spaces.
+                    // Quoted like the others, so the backslash and any spaces reach the mail program intact.
                     string str_letter = ".\\Almenix_letter.tom";
 
-                    process1.StartInfo.Arguments += " " + str_letter;
+                    process1.StartInfo.Arguments += " " + fnc_quote(str_letter);
 
                     // Start returns without waiting for the mail program. process1 is reused on
                     // every click.

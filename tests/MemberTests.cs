@@ -24,20 +24,25 @@ namespace tests
                 Assert.Equal("sato@localhost", grid.Rows[1].Cells[10].Value);
 
                 grid.Rows[0].Cells[5].Value = "東京都港区3";
-                grid.Rows.RemoveAt(1);
-                grid.Rows.Add("鈴木一郎", "すずきいちろう", "男", "", "", "", "", "", "", "", "suzuki@localhost");
+                grid.CurrentCell = grid.Rows[1].Cells[0];
+                TestHelper.Click(form, "button4_Click");
+                TestHelper.Click(form, "button3_Click");
+                TestHelper.Click(form, "button3_Click");
+                grid.Rows[2].Cells[10].Value = "suzuki@localhost";
+                grid.EditingControl.Text = "鈴木一郎";
                 TestHelper.Click(form, "button1_Click");
             }
 
             Assert.Equal(new[] {
                 "山田太郎,やまだたろう,男,1970/01/02,100-0001,東京都港区3,03-1111-2222,090-1111-2222,,会長,yamada@localhost",
-                "鈴木一郎,すずきいちろう,男,,,,,,,,suzuki@localhost" }, TestHelper.ReadSjis(fp));
+                "鈴木一郎,,,,,,,,,,suzuki@localhost" }, TestHelper.ReadSjis(fp));
 
             using (var form = new Almenix_Member("G01", "テニスの会", 0))
             {
                 var grid = TestHelper.Get<DataGridView>(form, "dataGridView1");
                 Assert.Equal("東京都港区3", grid.Rows[0].Cells[5].Value);
                 Assert.Equal("suzuki@localhost", grid.Rows[1].Cells[10].Value);
+                Assert.Equal(2, grid.Rows.Count);
             }
         }
 
@@ -48,7 +53,7 @@ namespace tests
             using (var form = new Almenix_Member("G02", "読書会", 1))
             {
                 var grid = TestHelper.Get<DataGridView>(form, "dataGridView1");
-                Assert.Equal(0, grid.Rows.Count - 1);
+                Assert.Equal(0, grid.Rows.Count);
                 grid.Rows.Add("田中", "", "", "", "", "", "", "", "", "", "tanaka@localhost");
                 grid.Rows.Add("高橋");
                 TestHelper.Click(form, "button1_Click");

@@ -14,7 +14,8 @@ namespace ZalleVik
         private System.Windows.Forms.DataGridView dataGridView1;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.Button button2;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Button button3;
+        private System.Windows.Forms.Button button4;
 
         /// <summary>
         /// Column headers, in the order of the fields of a line. Field 0 (the name) and field 10
@@ -43,12 +44,14 @@ namespace ZalleVik
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.button1 = new System.Windows.Forms.Button();
             this.button2 = new System.Windows.Forms.Button();
-            this.label1 = new System.Windows.Forms.Label();
+            this.button3 = new System.Windows.Forms.Button();
+            this.button4 = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.SuspendLayout();
             // 
             // dataGridView1
             // 
+            this.dataGridView1.AllowUserToAddRows = false;
             this.dataGridView1.BackgroundColor = System.Drawing.Color.Azure;
             dataGridViewCellStyle1.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             dataGridViewCellStyle1.SelectionBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(0)))));
@@ -83,17 +86,29 @@ namespace ZalleVik
             this.button2.UseVisualStyleBackColor = true;
             this.button2.Click += new System.EventHandler(this.button2_Click);
             // 
-            // label1
+            // button3
             // 
-            this.label1.AutoSize = true;
-            this.label1.BackColor = System.Drawing.Color.Transparent;
-            this.label1.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.label1.ForeColor = System.Drawing.Color.ForestGreen;
-            this.label1.Location = new System.Drawing.Point(15, 412);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(300, 15);
-            this.label1.TabIndex = 3;
-            this.label1.Text = "最終行に入力して追加、行を選んで Delete キーで削除します。";
+            this.button3.Font = new System.Drawing.Font("Meiryo UI", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.button3.ForeColor = System.Drawing.Color.DarkGreen;
+            this.button3.Location = new System.Drawing.Point(15, 412);
+            this.button3.Name = "button3";
+            this.button3.Size = new System.Drawing.Size(138, 39);
+            this.button3.TabIndex = 3;
+            this.button3.Text = "追加";
+            this.button3.UseVisualStyleBackColor = true;
+            this.button3.Click += new System.EventHandler(this.button3_Click);
+            // 
+            // button4
+            // 
+            this.button4.Font = new System.Drawing.Font("Meiryo UI", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.button4.ForeColor = System.Drawing.Color.DarkGreen;
+            this.button4.Location = new System.Drawing.Point(159, 412);
+            this.button4.Name = "button4";
+            this.button4.Size = new System.Drawing.Size(138, 39);
+            this.button4.TabIndex = 4;
+            this.button4.Text = "削除";
+            this.button4.UseVisualStyleBackColor = true;
+            this.button4.Click += new System.EventHandler(this.button4_Click);
             // 
             // Almenix_Member
             // 
@@ -101,7 +116,8 @@ namespace ZalleVik
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.MintCream;
             this.ClientSize = new System.Drawing.Size(784, 463);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.button4);
+            this.Controls.Add(this.button3);
             this.Controls.Add(this.button2);
             this.Controls.Add(this.button1);
             this.Controls.Add(this.dataGridView1);
@@ -192,13 +208,38 @@ namespace ZalleVik
                     }
                     buff = buff + (string)row.Cells[j].Value;
                 }
-                // Rows with every cell empty, such as the new-row line, are not written.
+                // Rows added but left empty are not written.
                 if (buff.Replace(",", "") != "")
                 {
                     sw.WriteLine(buff);
                 }
             }
             sw.Close();
+        }
+
+        // 追加
+        private void button3_Click(object sender, EventArgs e)
+        {
+            // An empty row at the end, its name cell ready for typing. The grid's own new-row line
+            // is off: under Mono the first value typed into that line is lost.
+            int r = dataGridView1.Rows.Add();
+            dataGridView1.CurrentCell = dataGridView1.Rows[r].Cells[0];
+            dataGridView1.Focus();
+            dataGridView1.BeginEdit(true);
+        }
+
+        // 削除
+        private void button4_Click(object sender, EventArgs e)
+        {
+            // Removes the row of the current cell from the list; the file changes on 保存.
+            if (dataGridView1.CurrentRow != null)
+            {
+                dataGridView1.Rows.Remove(dataGridView1.CurrentRow);
+            }
+            else
+            {
+                MessageBox.Show("データが選択されていません。", "メッセージ");
+            }
         }
 
         // 閉じる

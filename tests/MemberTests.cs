@@ -29,7 +29,7 @@ namespace tests
                 TestHelper.Click(form, "button3_Click");
                 TestHelper.Click(form, "button3_Click");
                 grid.Rows[2].Cells[10].Value = "suzuki@localhost";
-                grid.EditingControl.Text = "鈴木一郎";
+                grid.EditingControl.Text = "鈴木一郎";   // still being typed when 保存 is clicked
                 TestHelper.Click(form, "button1_Click");
             }
 

@@ -14,10 +14,14 @@ listening() { (echo > "/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
 
 start_standins() {
     mkdir -p "$STATE/radicale" "$TOMO_MAILDIR"/{tmp,new,cur}
-    listening 5232 || setsid nohup /usr/bin/python3 -m radicale --server-hosts 127.0.0.1:5232 --auth-type none \
-        --rights-type owner_only --storage-filesystem-folder "$STATE/radicale" < /dev/null > "$STATE/radicale.log" 2>&1 &
-    listening 2525 || setsid nohup /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox \
-        "$TOMO_MAILDIR" < /dev/null > "$STATE/aiosmtpd.log" 2>&1 &
+    if ! listening 5232; then
+        setsid nohup /usr/bin/python3 -m radicale --server-hosts 127.0.0.1:5232 --auth-type none --rights-type owner_only \
+            --storage-filesystem-folder "$STATE/radicale" < /dev/null > "$STATE/radicale.log" 2>&1 &
+    fi
+    if ! listening 2525; then
+        setsid nohup /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox "$TOMO_MAILDIR" \
+            < /dev/null > "$STATE/aiosmtpd.log" 2>&1 &
+    fi
     for i in $(seq 50); do listening 5232 && listening 2525 && return 0; sleep 0.2; done
     echo "stand-ins did not start: see $STATE/*.log" >&2; return 1
 }

@@ -57,12 +57,13 @@ namespace BrabeVia
             int su = lib.sub_make_list("files\\" + UG_PRM_MAIL_GCODE + ".txt", 0, ref personal_list, 0, 10);
             for (int ix = 0; ix < su; ix++)
             {
-                if (personal_list[ix, 1].Trim() == "")
+                string adr = personal_list[ix, 1].Trim();
+                if (adr == "")
                 {
                     continue;
                 }
-                mail_adr.Add(personal_list[ix, 1].Trim());
-                this.checkedListBox1.Items.Add(personal_list[ix, 0] + " <" + personal_list[ix, 1].Trim() + ">", true);
+                mail_adr.Add(adr);
+                this.checkedListBox1.Items.Add(personal_list[ix, 0] + " <" + adr + ">", true);
             }
 
             //件名と本文(文面ファイル + 署名)

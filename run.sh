@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # The Japanese-Windows host of とも＋ and ともメール on Linux (../shared/DESIGN.md): builds, starts the stand-ins
-# (Radicale for Google Calendar, aiosmtpd for SMTP) when they are not running, and runs the programs under Mono.
+# (Radicale for Google Calendar, aiosmtpd for SMTP with STARTTLS) when they are not running, and runs the programs under Mono.
 #   bash run.sh test                 build and run all tests
 #   bash run.sh tomoplus             start とも＋ with the launch key, standing in for Almenix_login.exe
 #   bash run.sh tomomail ARG0..ARG5  start ともメール alone with its six arguments
@@ -19,8 +19,14 @@ start_standins() {
             --storage-filesystem-folder "$STATE/radicale" < /dev/null > "$STATE/radicale.log" 2>&1 &
     fi
     if ! listening 2525; then
-        setsid nohup /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox "$TOMO_MAILDIR" \
-            < /dev/null > "$STATE/aiosmtpd.log" 2>&1 &
+        # ともメール sends over STARTTLS: the SMTP stand-in gets its own certificate for 127.0.0.1, trusted by Mono.
+        if [ ! -f "$STATE/smtp.pem" ]; then
+            openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=127.0.0.1 -addext subjectAltName=IP:127.0.0.1 \
+                -keyout "$STATE/smtp.key" -out "$STATE/smtp.pem" 2> /dev/null
+        fi
+        cert-sync --quiet --user "$STATE/smtp.pem"
+        setsid nohup /usr/bin/python3 stubs/smtp/aiosmtpd_tls.py -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox "$TOMO_MAILDIR" \
+            --tlscert "$STATE/smtp.pem" --tlskey "$STATE/smtp.key" < /dev/null > "$STATE/aiosmtpd.log" 2>&1 &
     fi
     for i in $(seq 50); do listening 5232 && listening 2525 && return 0; sleep 0.2; done
     echo "stand-ins did not start: see $STATE/*.log" >&2; return 1

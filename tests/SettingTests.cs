@@ -53,5 +53,19 @@ namespace tests
             lib.sub_fup2("u.txt", "c", "GOOGLE_URL2");
             Assert.Equal(new[] { "USER_NAME=花子", "GOOGLE_URL1=a", "GOOGLE_URL2=c" }, TestHelper.ReadSjis("u.txt"));
         }
+
+        [Fact]
+        public void Fup3AndFup4WriteTheNewLineAndKeepEveryOtherLine()
+        {
+            TestHelper.NewDataDir();
+            var lib = new sub_lib();
+            TestHelper.WriteSjis("c.txt", "G01,テニス", "G02,読書", "G03,囲碁");
+            Assert.Equal(0, lib.sub_fup3("c.txt", "G02,読書会"));
+            Assert.Equal(new[] { "G01,テニス", "G02,読書会", "G03,囲碁" }, TestHelper.ReadSjis("c.txt"));
+            // An empty line before the end is kept, with the lines after it.
+            TestHelper.WriteSjis("d.txt", "G01,2026/12/20,練習", "", "G01,2026/12/27,試合");
+            Assert.Equal(0, lib.sub_fup4("d.txt", "G01,2026/12/20,中止", 1, 0));
+            Assert.Equal(new[] { "G01,2026/12/20,中止", "", "G01,2026/12/27,試合" }, TestHelper.ReadSjis("d.txt"));
+        }
     }
 }

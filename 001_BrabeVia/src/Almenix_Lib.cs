@@ -155,7 +155,7 @@ namespace BrabeVia
                 // SMTP
                 SmtpClient sc = new SmtpClient(BrabeVia_main.UG_SMTPServer, System.Convert.ToInt32(BrabeVia_main.UG_SMTPPort));
                 sc.Credentials = new NetworkCredential(BrabeVia_main.UG_UserID, BrabeVia_main.UG_PassWd);
-                sc.EnableSsl = false;
+                sc.EnableSsl = true;
                 //MailMessage("From", "To", "Subject", "本文")
                 using (MailMessage mail = new MailMessage(BrabeVia_main.UG_MailAddress, BrabeVia_main.UG_TO, BrabeVia_main.UG_MAIL_TITLE, BrabeVia_main.UG_HONBUN)){
                     try{
@@ -212,6 +212,7 @@ namespace BrabeVia
                         ret = 1;
                     }
                 }
+                sc.Dispose();
             }else{
                 ret = 2;
                 return ret;
@@ -239,7 +240,8 @@ namespace BrabeVia
                         data[ix, 1] = ws[ix2];
                         ix++;
                     }catch {
-                        break;
+                        // 列の足りない行は読み飛ばす(ファイルの終わりで終了)
+                        if (buf == null) break;
                     }
                 } while (!(buf == null));
                 sr.Close();

@@ -606,14 +606,12 @@ namespace ZalleVik
                 if (fp != "")
                 {
                     UG_FP = fp;
-                    // Only the file name, without its folder, is passed to sub_fup to be stored
-                    // under FILE.
-                    string fn = System.IO.Path.GetFileName(fp);
 
 
                     //ファイル名情報をＩＮＩファイルに書き出し
+                    // The full path is stored under FILE, so the next start opens the same file.
                     sub_lib sublib = new sub_lib();
-                    sublib.sub_fup(INIFILE, fn, "FILE");
+                    sublib.sub_fup(INIFILE, fp, "FILE");
 
 
                     // Loaded with the full path, so this session uses the folder the user picked.
@@ -634,10 +632,11 @@ namespace ZalleVik
             // line becomes one grid row. Fields are split on every comma with no quoting, so a
             // field must not contain a comma. dc counts data lines only, not the header.
             int dc = 0;
+            System.IO.StreamReader sr = null;
             try
             {
                 // Reads with the system default ANSI code page.
-                System.IO.StreamReader sr = new System.IO.StreamReader(fp,
+                sr = new System.IO.StreamReader(fp,
                     System.Text.Encoding.Default);
 
                 // Any error from here on, such as an empty file with no header line, is caught
@@ -770,6 +769,7 @@ namespace ZalleVik
             }
             catch (System.Exception ex)
             {
+                if (sr != null) sr.Close();
                 // Every failure, not only a missing file, ends up here with the same text.
                 MessageBox.Show(ex.Message + "\nユーザーデータファイルが見つかりません。", "メッセージ");
             }
@@ -782,9 +782,10 @@ namespace ZalleVik
             // also accepted as File. Unknown keys are ignored, and a later line for the same key
             // wins.
             string fp = INIFILE;
+            System.IO.StreamReader sr = null;
             try
             {
-                System.IO.StreamReader sr = new System.IO.StreamReader(fp,
+                sr = new System.IO.StreamReader(fp,
                     System.Text.Encoding.Default);
 
                 //ファイルの読込
@@ -827,6 +828,7 @@ namespace ZalleVik
             }
             catch (System.Exception ex)
             {
+                if (sr != null) sr.Close();
                 MessageBox.Show(ex.Message + "\nユーザーデータファイルが見つかりません。", "メッセージ");
             }
         }
@@ -837,9 +839,10 @@ namespace ZalleVik
             // values come from application settings, not from this file. They are set only after
             // the whole file is read without error, so if userdata.txt is missing they stay null.
             string fp = INIFILE2;
+            System.IO.StreamReader sr = null;
             try
             {
-                System.IO.StreamReader sr = new System.IO.StreamReader(fp,
+                sr = new System.IO.StreamReader(fp,
                     System.Text.Encoding.Default);
 
                 //ファイルの読込
@@ -879,6 +882,7 @@ namespace ZalleVik
             }
             catch (System.Exception ex)
             {
+                if (sr != null) sr.Close();
                 MessageBox.Show(ex.Message + "\nユーザーデータファイルが見つかりません。", "メッセージ");
             }
         }

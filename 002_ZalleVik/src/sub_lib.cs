@@ -84,12 +84,13 @@ namespace ZalleVik
             int i = 0;
             string[] rec_org = new string[rmax];
             string tlin = "";
+            StreamReader sr = null;
 
             try
             {
                 // Lines are read with Encoding.Default and written as Shift_JIS, so text comes
                 // back byte for byte only where the system code page is Shift_JIS.
-                StreamReader sr = new StreamReader(fp, Encoding.Default);
+                sr = new StreamReader(fp, Encoding.Default);
                 do
                 {
                     tlin = sr.ReadLine();
@@ -129,6 +130,8 @@ namespace ZalleVik
             }
             catch
             {
+                // A file longer than rmax - 1 lines ends here; the reader is closed before returning.
+                if (sr != null) sr.Close();
                 err = 1;
             }
 
@@ -296,10 +299,11 @@ namespace ZalleVik
             int trecno = recno + 1;
             string[] rec_org = new string[rmax];
             string tlin = "";
+            StreamReader sr = null;
 
             try
             {
-                StreamReader sr = new StreamReader(fp, Encoding.Default);
+                sr = new StreamReader(fp, Encoding.Default);
                 do
                 {
                     tlin = sr.ReadLine();
@@ -336,6 +340,8 @@ namespace ZalleVik
             }
             catch
             {
+                // A file longer than rmax - 1 lines ends here; the reader is closed before returning.
+                if (sr != null) sr.Close();
                 err = 1;
             }
 
@@ -411,9 +417,7 @@ namespace ZalleVik
                 else
                 {
                     string putstr = key + "=" + data;
-                    // The result of sub_fput is not passed on; this path returns 0 once the read
-                    // succeeded.
-                    sub_fput(fp, putstr);
+                    err = sub_fput(fp, putstr);
                 }
 
             }
@@ -426,14 +430,14 @@ namespace ZalleVik
         }
 
         /// <summary>
-        /// Matches on the text before the first comma, compared with the same field of data; when
-        /// no line after the first matches, data is appended.
+        /// Matches on the text before the first comma, compared with the same field of data, and
+        /// replaces that line with data; when no line matches, data is appended.
         /// </summary>
         public int sub_fup3(string fp, string data)
         {
             int err = 0;
             int i = 0;
-            int select_line = 0;
+            int select_line = -1;
             string[] rec_org = new string[rmax];
             string tlin = "";
             // data is split outside the try, so a null data throws to the caller instead of
@@ -471,7 +475,7 @@ namespace ZalleVik
 
                 sr.Close();
 
-                if (select_line > 0)
+                if (select_line >= 0)
                 {
 
                     try
@@ -485,7 +489,6 @@ namespace ZalleVik
                             else
                             {
                                 string putstr = data;
-                                putstr = rec_org[j];
                                 sw.WriteLine(putstr);
                             }
                         }
@@ -499,7 +502,7 @@ namespace ZalleVik
                 else
                 {
                     string putstr = data;
-                    sub_fput(fp, putstr);
+                    err = sub_fput(fp, putstr);
                 }
             }
 
@@ -537,10 +540,9 @@ namespace ZalleVik
                     rec_org[i] = tlin;
                     try
                     {
-                        // A line too short for the compared columns throws and ends the read at
-                        // that line; only the lines before it are counted and written back.
+                        // A line too short for the compared columns is kept without comparing it.
                         string[] linve = tlin.Split(',');
-                        if (linve[idx1] == search_id)
+                        if (idx1 < linve.Length && idx2 < linve.Length && linve[idx1] == search_id)
                         {
                             if (linve[idx2] == search_date)
                             {
@@ -590,7 +592,7 @@ namespace ZalleVik
                 else
                 {
                     string putstr = data;
-                    sub_fput(fp, putstr);
+                    err = sub_fput(fp, putstr);
                 }
             }
 
@@ -685,7 +687,8 @@ namespace ZalleVik
                     }
                     catch
                     {
-                        break;
+                        // A line too short for ix1 or ix2 is skipped; the null at end of file ends the read.
+                        if (wstr == null) break;
                     }
                 }
                 while (wstr != null);

@@ -663,7 +663,7 @@ namespace ZalleVik
 
         /// <summary>
         /// Same as the overload above, taking the fields at zero-based positions ix1 and ix2
-        /// instead of 0 and 1.
+        /// instead of 0 and 1, except that a line too short for them is skipped.
         /// </summary>
         public int sub_make_list(string fp, int headsu, ref string[,] data,int ix1,int ix2)
         {
@@ -687,7 +687,7 @@ namespace ZalleVik
                     }
                     catch
                     {
-                        // A line too short for ix1 or ix2 is skipped; the null at end of file ends the read.
+                        // The null at end of file ends the read.
                         if (wstr == null) break;
                     }
                 }

@@ -110,7 +110,6 @@ namespace ZalleVik
                 {
                     System.Text.Encoding enc = System.Text.Encoding.GetEncoding("Shift_JIS");
                     StreamWriter sw = new StreamWriter(fp,false,enc);
-                    int trecno = i-1;
                     // Stopping at i - 1 leaves out the null stored by the last ReadLine.
                     for (int j = 0; j < (i-1); j++)
                     {
@@ -118,7 +117,6 @@ namespace ZalleVik
                             sw.WriteLine(rec_org[j]);
                         else if (recno != 0)
                             sw.WriteLine(data);
-                        trecno--;
                     }
                     sw.Close();
                 }
@@ -323,12 +321,10 @@ namespace ZalleVik
                 {
                     System.Text.Encoding enc = System.Text.Encoding.GetEncoding("Shift_JIS");
                     StreamWriter sw = new StreamWriter(fp, false, enc);
-                    int trec = i - 1;
                     for (int j = 0; j < (i - 1); j++)
                     {
                         if (j != trecno)
                             sw.WriteLine(rec_org[j]);
-                        trec--;
                     }
                     sw.Close();
                 }
@@ -488,8 +484,7 @@ namespace ZalleVik
                                 sw.WriteLine(rec_org[j]);
                             else
                             {
-                                string putstr = data;
-                                sw.WriteLine(putstr);
+                                sw.WriteLine(data);
                             }
                         }
                         sw.Close();
@@ -501,8 +496,7 @@ namespace ZalleVik
                 }
                 else
                 {
-                    string putstr = data;
-                    err = sub_fput(fp, putstr);
+                    err = sub_fput(fp, data);
                 }
             }
 
@@ -578,8 +572,7 @@ namespace ZalleVik
 								sw.WriteLine(rec_org[j]);
 							else
 							{
-								string putstr = data;
-								sw.WriteLine(putstr);
+								sw.WriteLine(data);
 							}
 						}
                         sw.Close();
@@ -591,8 +584,7 @@ namespace ZalleVik
                 }
                 else
                 {
-                    string putstr = data;
-                    err = sub_fput(fp, putstr);
+                    err = sub_fput(fp, data);
                 }
             }
 
@@ -714,10 +706,9 @@ namespace ZalleVik
             {
                 System.Text.Encoding enc = System.Text.Encoding.GetEncoding("Shift_JIS");
                 StreamWriter sw = new StreamWriter(fp, true, enc);
-                DateTime dateTime1 = DateTime.Now;
                 // In a custom format '/' and ':' are the current culture's date and time
                 // separators, so the written text can differ from the slashes and colons shown.
-                sw.WriteLine(dateTime1.ToString("yyyy/MM/dd HH:mm:ss") + " (" + head + ") --- " + dt);
+                sw.WriteLine(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + " (" + head + ") --- " + dt);
                 sw.Close();
             }
             catch

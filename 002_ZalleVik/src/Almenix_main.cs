@@ -19,8 +19,7 @@ namespace ZalleVik
 
         /// <summary>
         /// Number of fields in a group record, columns 0 to 14. It sizes every field buffer and the
-        /// column loops. InitializeComponent also uses it as a pixel value, so changing it moves
-        /// the grid and the title image and changes the label heights.
+        /// column loops.
         /// </summary>
         public const int headsu = 15;
 
@@ -377,7 +376,7 @@ namespace ZalleVik
             dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
             dataGridViewCellStyle2.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
             this.dataGridView1.DefaultCellStyle = dataGridViewCellStyle2;
-            this.dataGridView1.Location = new System.Drawing.Point(Almenix_main.headsu, 60);
+            this.dataGridView1.Location = new System.Drawing.Point(15, 60);
             this.dataGridView1.Name = "dataGridView1";
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Control;
@@ -403,7 +402,7 @@ namespace ZalleVik
             this.label1.ForeColor = System.Drawing.Color.ForestGreen;
             this.label1.Location = new System.Drawing.Point(389, 459);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(81, Almenix_main.headsu);
+            this.label1.Size = new System.Drawing.Size(81, 15);
             this.label1.TabIndex = 5;
             this.label1.Text = "登録グループ数";
             // 
@@ -415,7 +414,7 @@ namespace ZalleVik
             this.label2.ForeColor = System.Drawing.Color.ForestGreen;
             this.label2.Location = new System.Drawing.Point(478, 459);
             this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(22, Almenix_main.headsu);
+            this.label2.Size = new System.Drawing.Size(22, 15);
             this.label2.TabIndex = 6;
             this.label2.Text = " n ";
             // 
@@ -521,7 +520,7 @@ namespace ZalleVik
             // 
             this.pictureBox1.BackColor = System.Drawing.Color.Transparent;
             this.pictureBox1.Image = global::ZalleVik.Properties.Resources.title_504x32_4a2;
-            this.pictureBox1.Location = new System.Drawing.Point(Almenix_main.headsu, 28);
+            this.pictureBox1.Location = new System.Drawing.Point(15, 28);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(504, 32);
             this.pictureBox1.TabIndex = 7;
@@ -922,7 +921,6 @@ namespace ZalleVik
 
             foreach (DataGridViewCell c in this.dataGridView1.SelectedCells)
             {
-                int col = c.ColumnIndex;
                 rc = c.RowIndex;
 
                 //----選択列設定-------------------------------------
@@ -969,7 +967,6 @@ namespace ZalleVik
 
             foreach (DataGridViewCell c in this.dataGridView1.SelectedCells)
             {
-                int col = c.ColumnIndex;
                 rc = c.RowIndex;
 
                 //----選択列設定-------------------------------------
@@ -1090,7 +1087,6 @@ namespace ZalleVik
             int select = 0;
             foreach (DataGridViewCell c in this.dataGridView1.SelectedCells)
             {
-                int col = c.ColumnIndex;
                 selected_col = c.ColumnIndex;
                 rc = c.RowIndex;
                 selected_row = c.RowIndex;
@@ -1148,14 +1144,12 @@ namespace ZalleVik
         //ファイル書き出し
         private void fnc_fput(int mode, string filep)
         {
-            //エンコード指定
-            string fpath = filep;
             //Shift-JISで書き込む
             System.Text.Encoding sjisEnc = System.Text.Encoding.GetEncoding("Shift_JIS");
             // Overwrites filep with one Shift_JIS line: the 15 select_* fields joined by commas in
             // grid column order, with no quoting. A null field is written as empty text. Both
             // modes write the same line.
-            System.IO.StreamWriter sr = new System.IO.StreamWriter(fpath, false, sjisEnc);
+            System.IO.StreamWriter sr = new System.IO.StreamWriter(filep, false, sjisEnc);
 
             string buff;
             if (mode == 1)
@@ -1213,7 +1207,6 @@ namespace ZalleVik
 
             foreach (DataGridViewCell c in this.dataGridView1.SelectedCells)
             {
-                int col = c.ColumnIndex;
                 rc = c.RowIndex;
 
                 //----選択列設定-------------------------------------
@@ -1259,7 +1252,6 @@ namespace ZalleVik
             int select = 0;
             foreach (DataGridViewCell c in this.dataGridView1.SelectedCells)
             {
-                int col = c.ColumnIndex;
                 selected_col = c.ColumnIndex;
                 rc = c.RowIndex;
                 selected_row = c.RowIndex;
@@ -1323,7 +1315,6 @@ namespace ZalleVik
             int select = 0;
             foreach (DataGridViewCell c in this.dataGridView1.SelectedCells)
             {
-                int col = c.ColumnIndex;
                 selected_col = c.ColumnIndex;
                 rc = c.RowIndex;
                 selected_row = c.RowIndex;
@@ -1385,7 +1376,6 @@ namespace ZalleVik
             int select = 0;
             foreach (DataGridViewCell c in this.dataGridView1.SelectedCells)
             {
-                int col = c.ColumnIndex;
                 selected_col = c.ColumnIndex;
                 rc = c.RowIndex;
                 selected_row = c.RowIndex;

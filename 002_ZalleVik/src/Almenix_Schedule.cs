@@ -845,8 +845,8 @@ namespace ZalleVik
             // Setting Checked here fires the CheckedChanged handlers wired in InitializeComponent,
             // so this also writes the tab choice to the settings file. Any stored value other than
             // "Outlook" leaves the Google box checked, and the value is stored again as "Google".
-            checkBox801.Checked = Almenix_main.UG_TAB_SELECT == "Outlook" ? true : false;
-            checkBox1101.Checked = Almenix_main.UG_TAB_SELECT == "Outlook" ? false : true;
+            checkBox801.Checked = Almenix_main.UG_TAB_SELECT == "Outlook";
+            checkBox1101.Checked = Almenix_main.UG_TAB_SELECT != "Outlook";
 
             // Tab 0 is Outlook and tab 1 is Google, chosen from checkBox801 as the two lines above
             // left it.
@@ -927,7 +927,7 @@ namespace ZalleVik
                 AlmenixApp.Subject = this.textBox801.Text;
                 AlmenixApp.Recipients.Add(Almenix_main.UG_User_Name);
 
-                Microsoft.Office.Interop.Outlook.Recipients recips = (Microsoft.Office.Interop.Outlook.Recipients)AlmenixApp.Recipients;
+                Microsoft.Office.Interop.Outlook.Recipients recips = AlmenixApp.Recipients;
                 Microsoft.Office.Interop.Outlook.Recipient recip = null;
                 recip = recips.Add(Almenix_main.UG_User_Name);
                 recip.Type = (int)Microsoft.Office.Interop.Outlook.OlMeetingRecipientType.olRequired;
@@ -1037,7 +1037,7 @@ namespace ZalleVik
                                           + " - " + eventEntry.Times.First().EndTime + "\r\n";
 
                     this.textBox1001.Text += "場所：" + eventEntry.Locations.First().ValueString + "\r\n";
-                    this.textBox1001.Text += "件名：" + eventEntry.Title.Text + "\r\n"; ;
+                    this.textBox1001.Text += "件名：" + eventEntry.Title.Text + "\r\n";
                     this.textBox1001.Text += eventEntry.Content.Content + "\r\n";
                     this.textBox1001.Text += "--------------------------" + "\r\n";
                 }
@@ -1151,11 +1151,10 @@ namespace ZalleVik
         // 初期設定更新
         private void fnc_tabselect_update(string mode)
         {
-            string select = mode;
             ZalleVik.sub_lib sub_lib = new ZalleVik.sub_lib();
             // Stores the name under the TABSELECT key of Almenix_main.INIFILE. The same name goes
             // into Almenix_main.UG_TAB_SELECT, which the constructor compares with "Outlook".
-            sub_lib.sub_fup(Almenix_main.INIFILE, select, "TABSELECT");
+            sub_lib.sub_fup(Almenix_main.INIFILE, mode, "TABSELECT");
         }
 
         // 件名クリア
@@ -1240,10 +1239,8 @@ namespace ZalleVik
         // 場所クリア
         private void button805_Click(object sender, EventArgs e)
         {
-            string basyo = "";  // 場所 
-            basyo = this.G_basyo;  // 場所
             // Replaces any typed place with the place passed to the constructor.
-            this.textBox803.Text = basyo;
+            this.textBox803.Text = this.G_basyo;  // 場所
         }
 
         // 内容クリア
@@ -1290,9 +1287,7 @@ namespace ZalleVik
         // 場所クリア
         private void button1105_Click(object sender, EventArgs e)
         {
-            string basyo = "";  // 場所 
-            basyo = this.G_basyo;  // 場所
-            this.textBox1103.Text = basyo;
+            this.textBox1103.Text = this.G_basyo;  // 場所
         }
     }
 }

@@ -39,7 +39,6 @@ namespace BrabeVia
             try{
                 XElement xdoc = XElement.Load("eLt_info.xml");
                 var person = from p in xdoc.Elements() where int.Parse(p.Element("id").Value) == 119 select p;
-                int ix1 = 0;
                 foreach (var p in person) {
                     BrabeVia_main.UG_SetID = p.Element("SetID").Value;
                     BrabeVia_main.UG_Name = p.Element("Name").Value;
@@ -53,7 +52,6 @@ namespace BrabeVia
                     BrabeVia_main.UG_PassWd = Properties.Settings.Default.mail_password;
                     BrabeVia_main.UG_YourName = p.Element("YourName").Value;
                     BrabeVia_main.UG_MailAddress = p.Element("MailAddress").Value;
-                    ix1++;
                 }
             }catch (Exception){
                 ret = 1;
@@ -85,7 +83,6 @@ namespace BrabeVia
                 XElement xdoc = XElement.Load("eLt_option.xml");
                 try{
                     var user = from person in xdoc.Elements() where int.Parse(person.Element("id").Value) == 110 select person;
-                    int ix1 = 0;
                     foreach (var p in user){
                         BrabeVia_main.UG_Signature = p.Element("Signature").Value;
                         BrabeVia_main.UG_Signature = BrabeVia_main.UG_Signature.Replace("\n", "\r\n");
@@ -93,7 +90,6 @@ namespace BrabeVia
                         BrabeVia_main.UG_BCC = p.Element("Bcc").Value;
                         BrabeVia_main.UG_BCC_ORG = p.Element("Bcc").Value;
                         BrabeVia_main.UG_ReplyTo = p.Element("ReplyTo").Value;
-                        ix1++;
                     }
                 }catch {
                 }
@@ -147,8 +143,6 @@ namespace BrabeVia
 
             int ret = 0;
 
-            int cc_sav;
-            int bcc_sav;
             int ix2;
 
             if (BrabeVia_main.UG_TO != "" && BrabeVia_main.UG_MailAddress != "" && BrabeVia_main.UG_HONBUN != ""){
@@ -167,14 +161,12 @@ namespace BrabeVia
                         if (BrabeVia_main.UG_CC != "" && BrabeVia_main.UG_CC != null)
                         {
                             BrabeVia_main.UG_CCWK = BrabeVia_main.UG_CC;
-                            cc_sav = 0;
                             for (ix2 = 0; ix2 < ws_cc.Length; ix2++){
                                 if (ws_cc[ix2] == null || ws_cc[ix2].Trim() == ""){
                                     break;
                                 }
 
                                 mail.CC.Add(new MailAddress(ws_cc[ix2].Trim()));
-                                cc_sav++;
                             }
                         }
 
@@ -182,14 +174,12 @@ namespace BrabeVia
                         string[] wsp_bcc = (BrabeVia_main.UG_BCC.Split(','));
                         if (BrabeVia_main.UG_BCC != "" && BrabeVia_main.UG_BCC != null){
                             BrabeVia_main.UG_BCCWK = BrabeVia_main.UG_BCC;
-                            bcc_sav = 0;
                             for (ix2 = 0; ix2 < wsp_bcc.Length; ix2++)
                             {
                                 if (wsp_bcc[ix2] == null || wsp_bcc[ix2].Trim() == ""){
                                     break;
                                 }
                                 mail.Bcc.Add(new MailAddress(wsp_bcc[ix2].Trim()));
-                                bcc_sav++;
                             }
                         }
 
@@ -200,13 +190,12 @@ namespace BrabeVia
 
                     }catch (Exception e){
 
-                        string eStr = e.ToString();
                         //送信失敗履歴
                         string[] ws_to = new string[2];
                         string[] ws_cc = new string[2];
 
                         ws_to[0] = "send error";
-                        ws_to[1] = eStr;
+                        ws_to[1] = e.ToString();
                         sub_mail_send_history(BrabeVia_main.LOG_FILE, BrabeVia_main.UG_MAIL_SENDER, ws_to, ws_cc, ws_cc, BrabeVia_main.UG_MAIL_TITLE, "");
 
                         ret = 1;
@@ -275,9 +264,9 @@ namespace BrabeVia
         //  送信履歴出力
         // fp   : ファイルパス
         // from : 送信元アドレス
-        // to   : 送信先　ToアドレスConfigArray
-        // cc   : 送信先　CCアドレスConfigArray
-        // bcc  : 送信先　BCCアドレスConfigArray
+        // to   : 送信先　Toアドレス配列
+        // cc   : 送信先　CCアドレス配列
+        // bcc  : 送信先　BCCアドレス配列
         // title: タイトル
         // dt 　: 本文 今は残してある（今後のため）
         //------------------------------

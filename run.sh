@@ -20,8 +20,10 @@ start_standins() {
     fi
     if ! listening 2525; then
         # ともメール sends over STARTTLS: the SMTP stand-in gets its own certificate for 127.0.0.1, trusted by Mono.
+        # Each one gets its own subject: Mono's store names files by subject hash, so cert-sync would drop a new
+        # certificate together with an earlier one of the same subject.
         if [ ! -f "$STATE/smtp.pem" ]; then
-            openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=127.0.0.1 -addext subjectAltName=IP:127.0.0.1 \
+            openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=127.0.0.1/O=tomoplus $(date +%s%N)" -addext subjectAltName=IP:127.0.0.1 \
                 -keyout "$STATE/smtp.key" -out "$STATE/smtp.pem" 2> /dev/null
         fi
         cert-sync --quiet --user "$STATE/smtp.pem"
